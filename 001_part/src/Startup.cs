@@ -1,0 +1,39 @@
+/*
+ * Picks a notifier from the boolean argument and returns a callback that shares it: a string is
+ * shown as a notification, and null disposes the notifier.
+ */
+using System;
+using System.Threading.Tasks;
+using SlackNotifier;
+
+public class Startup
+{
+    public async Task<object> Invoke(object isWin10)
+    {
+        try
+        {
+            // If the argument is null or not a bool, the cast throws, so the caller gets the
+            // exception text instead of a callback.
+            var config = new
+            {
+                notifier = (bool)isWin10 ? (INotifier)new Win10Notifier() : new Win7Notifier()
+            };
+            return new Func<object, Task<object>>(
+                async (opts) =>
+                {
+                    if (opts == null)
+                    {
+                        config.notifier.Dispose();
+                        return null;
+                    }
+
+                    return await config.notifier.ShowNotification((string)opts);
+                }
+            );
+        }
+        catch (Exception e)
+        {
+            return e.ToString();
+        }
+    }
+}
