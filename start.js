@@ -1,8 +1,8 @@
-/* Calls a part as a host app does: node start.js notify win10|win7 TEXT... | tray PATH */
+/* Calls a part as the host app does. */
 const [name, arg, ...texts] = process.argv.slice(2);
-const invoke = require('edge-js').func({ assemblyFile: `build/${name}.dll`, typeName: 'Startup' });
+const invoke = require('edge-js').func({ assemblyFile: `${name}.dll`, typeName: 'Startup' });
 if (name == 'tray') {
-    invoke(arg, (error, result) => console.log(result));
+    console.log(invoke(arg, true));
 } else {
     const notify = invoke(arg == 'win10', true);
     for (const text of [...texts, null]) console.log(notify(text, true));

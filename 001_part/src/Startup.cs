@@ -3,7 +3,9 @@
  * shown as a notification, and null disposes the notifier.
  */
 using System;
+using System.Drawing;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using SlackNotifier;
 
 public class Startup
@@ -35,5 +37,33 @@ public class Startup
         {
             return e.ToString();
         }
+    }
+}
+
+namespace SlackNotifier
+{
+    public interface INotifier : IDisposable
+    {
+        Task<object> ShowNotification(string text);
+    }
+
+    public class Win7Notifier : INotifier
+    {
+        readonly NotifyIcon icon = new NotifyIcon { Icon = SystemIcons.Information, Visible = true };
+
+        public async Task<object> ShowNotification(string text)
+        {
+            icon.ShowBalloonTip(5000, "", text, 0);
+            return null;
+        }
+
+        public void Dispose()
+        {
+            icon.Dispose();
+        }
+    }
+
+    public class Win10Notifier : Win7Notifier
+    {
     }
 }

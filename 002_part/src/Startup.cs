@@ -3,6 +3,7 @@
  * otherwise.
  */
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 
 public class Startup
@@ -21,6 +22,28 @@ public class Startup
             Console.WriteLine(ex.ToString());
 
             return ex.ToString();
+        }
+    }
+}
+
+namespace SlackNotifier
+{
+    public class TrayStateChanger
+    {
+        public async Task FixupSlackTrayItems(string path)
+        {
+            var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Classes\Local Settings\Software\Microsoft\Windows\CurrentVersion\TrayNotify", true);
+            var streams = (byte[])key.GetValue("IconStreams");
+            // 1640-byte records after a 20-byte header: a path in ROT13 in 528 bytes, then 2 to always show.
+            for (var at = 20; at < streams.Length; at += 1640)
+            {
+                if (System.Text.Encoding.Unicode.GetString(streams, at, 528).TrimEnd('\0') == string.Concat(path.Select(c => char.IsLetter(c) && c < 128 ? (char)(c % 32 < 14 ? c + 13 : c - 13) : c)))
+                {
+                    streams[at + 528] = 2;
+                }
+            }
+            key.SetValue("IconStreams", streams);
+            key.Close();
         }
     }
 }
