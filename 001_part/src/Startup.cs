@@ -16,20 +16,17 @@ public class Startup
         {
             // If the argument is null or not a bool, the cast throws, so the caller gets the
             // exception text instead of a callback.
-            var config = new
-            {
-                notifier = (bool)isWin10 ? (INotifier)new Win10Notifier() : new Win7Notifier()
-            };
+            var notifier = (bool)isWin10 ? (INotifier)new Win10Notifier() : new Win7Notifier();
             return new Func<object, Task<object>>(
                 async (opts) =>
                 {
                     if (opts == null)
                     {
-                        config.notifier.Dispose();
+                        notifier.Dispose();
                         return null;
                     }
 
-                    return await config.notifier.ShowNotification((string)opts);
+                    return await notifier.ShowNotification((string)opts);
                 }
             );
         }
