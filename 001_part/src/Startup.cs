@@ -50,7 +50,7 @@ namespace SlackNotifier
 
         public async Task<object> ShowNotification(string text)
         {
-            icon.ShowBalloonTip(5000, "", text, 0);
+            icon.ShowBalloonTip(5000, "", text, ToolTipIcon.None);
             return null;
         }
 
